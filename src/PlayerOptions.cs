@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class PlayerOptions : GuiLayer {
+    GUISkin guiSkin;
+
+    public PlayerOptions() {
+        guiSkin = Resources.Load("MenuSkin") as GUISkin;
+    }
+
+    public void OnGUI()
+    {
+        GUI.skin = guiSkin;
+
+        int widthCenter = Screen.width / 2;
+        int heightCenter = Screen.height / 2;
+        GUI.Box(new Rect(widthCenter - 150, heightCenter - 72, 300, 144), string.Empty);
+
+        for (int i = 0; i < 4; i++)
+        {
+            GUI.Label(new Rect(widthCenter - 135, heightCenter - 64 + 35*i, 170, 20), "Player " + (i+1) + " name:");
+            // Colons and semicolons are trimmed from the ends because the settings file uses them
+            // as separators; in the middle of a name they are kept.
+            Options.playerNames[i] = GUI.TextField(new Rect(widthCenter + 18, heightCenter - 64 + 35 * i, 120, 20), Options.playerNames[i]).Trim(new char[] { ':', ' ', ';' });
+        }
+    }
+
+    public void Save() {
+        Options.Save();
+    }
+}
