@@ -47,6 +47,7 @@ public abstract class Firearm : Weapon {
 			roundLoaded = false;
 
 			GameObject bullet = createBullet(playerController.fireDirection);
+			createMuzzleFlash(playerController.fireDirection);
 			
 			switch ( playerController.fireDirection )
 			{

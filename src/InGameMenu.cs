@@ -41,10 +41,11 @@ public class InGameMenu : MonoBehaviour {
 
 			GUI.Box(new Rect(widthCenter - 68, heightCenter - 104, 136, 248), string.Empty);
 			
-			// This button hides the menu without setting timeScale back to 1, so the game stays
-			// paused until Escape is pressed.
-			if (GUI.Button(new Rect(widthCenter - 60, heightCenter - 95, 120, 30), "Return to game"))
+			// Like Escape, this button hides the menu and resumes time.
+			if (GUI.Button(new Rect(widthCenter - 60, heightCenter - 95, 120, 30), "Return to game")) {
 				isShown = false;
+				Time.timeScale = 1;
+			}
             if (GUI.Button(new Rect(widthCenter - 60, heightCenter - 55, 120, 30), "Audio options"))
 				guiLayer = new AudioOptions();
 			if (GUI.Button(new Rect(widthCenter - 60, heightCenter - 15, 120, 30), "Graphics options"))

@@ -1,6 +1,6 @@
  using UnityEngine;
  
-public abstract class PickupItem
+public abstract class PickupItem : Object
 {
 	public bool autoPickup;
 	private PickupSpawnController spawner;

@@ -207,9 +207,9 @@ public class PlayerController : MonoBehaviour {
 				Vector2 controlVelocity = new Vector2(hSpeed*10, 0);
 				
 				Vector2 finalVelocity = baseVelocity + controlVelocity;
-				// Clamps to maxSpeed keeping the sign of the current velocity, not of the input.
+				// Clamps to maxSpeed keeping the sign of the new velocity.
 				if(Mathf.Abs(finalVelocity.x) > maxSpeed) {
-					finalVelocity.x = maxSpeed * Mathf.Sign(rigidbody2D.velocity.x);
+					finalVelocity.x = maxSpeed * Mathf.Sign(finalVelocity.x);
 				}
 				rigidbody2D.velocity = finalVelocity;
 			}

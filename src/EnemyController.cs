@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class EnemyController : MonoBehaviour {
+
+	public void Kill() {
+		Destroy(gameObject);
+	}
+}
