@@ -22,8 +22,27 @@ public static class Game {
 		Engine.Frame();
 	}
 
+	/// <summary>Loads the level with the given players (1 to 4) joined, as the level button does.</summary>
+	public static void StartLevel(params int[] players) {
+		Options.activePlayers = new bool[4];
+		foreach (int n in players) Options.activePlayers[n - 1] = true;
+		Start(Scenes.LEVEL);
+	}
+
+	/// <summary>The live player with number n, or null.</summary>
+	public static PlayerController Player(int n) {
+		foreach (Object c in Object.FindObjectsOfType(typeof(PlayerController)))
+			if (((PlayerController)c).playerNo == n && !((PlayerController)c).isDead) return (PlayerController)c;
+		return null;
+	}
+
 	public static void Run(params string[] commands) {
 		foreach (string command in commands) Program.Run(command);
+	}
+
+	/// <summary>The host's "#id" name for an object or a component's object.</summary>
+	public static string Id(Object o) {
+		return "#" + (o is Component ? ((Component)o).gameObject : o).GetHashCode();
 	}
 
 	public static GameObject Find(string name) { return Program.Find(name); }
