@@ -17,6 +17,7 @@ public static class Game {
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
 		MainMenuHandler.menuPart = null;
 		Menu.guiLayer = null;
+		Time.timeScale = 1;
 		CustomInput.Load();
 		Engine.LoadLevel(scene);
 		Engine.Frame();
