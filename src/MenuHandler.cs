@@ -41,8 +41,11 @@ public abstract class MenuHandler : Component {
 		menuItems[selectedIndex].GetComponent<TextMesh>().color = new Color(1, 1, 1, 1);
 	}
 	
+	/// <summary>
+	/// The arrows move the selection only while the menu is shown, so it stays the highlighted item.
+	/// </summary>
 	protected void processKeys() {
-		if (Input.GetKeyDown(KeyCode.DownArrow)) {
+		if (isMenuShown() && Input.GetKeyDown(KeyCode.DownArrow)) {
 			Menu.audioSource.Play();
 			// Selection wraps around at both ends of the list.
 			selectedIndex++;
@@ -50,7 +53,7 @@ public abstract class MenuHandler : Component {
 				selectedIndex = 0;
 			}
 			setItemColors();
-		} else if (Input.GetKeyDown(KeyCode.UpArrow)) {
+		} else if (isMenuShown() && Input.GetKeyDown(KeyCode.UpArrow)) {
 			Menu.audioSource.Play();
 			selectedIndex--;
 			if (selectedIndex < 0) {

@@ -57,9 +57,9 @@ public class Options : MonoBehaviour {
             Debug.Log("Reading settings file: " + Application.persistentDataPath + "/settings");
             
             foreach (string line in File.ReadAllLines(Application.persistentDataPath + "/settings")) {
-                // Each line is split on ':' and only the first two pieces are used; keys it does
+                // Each line is split at its first ':' into key and value; keys it does
                 // not know are skipped. Values are parsed with the current culture's rules.
-                string[] splittedLine = line.Split(':');
+                string[] splittedLine = line.Split(new char[] { ':' }, 2);
                 switch (splittedLine[0]) {
                     case "resolution":
                         resolution = int.Parse(splittedLine[1]);

@@ -8,7 +8,9 @@ using System.IO;
 
 namespace UnityEngine {
 	public static class Time {
-		public static float time { get; internal set; }
+		internal static double now;	// kept in double, so that timers fall due on the frame they should
+
+		public static float time { get { return (float)now; } }
 		public static float deltaTime { get; internal set; }
 		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float timeScale = 1;
@@ -55,7 +57,13 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "arena");
+		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "arena");
+
+		// A folder that exists, as Unity makes it; a test or the host may point it elsewhere.
+		public static string persistentDataPath {
+			get { return Directory.CreateDirectory(dataPath).FullName; }
+			set { dataPath = value; }
+		}
 
 		public static void LoadLevel(string name) { Engine.RequestLevel(name); }
 

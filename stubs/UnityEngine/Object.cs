@@ -37,7 +37,7 @@ namespace UnityEngine {
 
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 
-		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, Time.time + t); }
+		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 
 		public static Object[] FindObjectsOfType(Type type) {
 			List<Object> found = new List<Object>();
