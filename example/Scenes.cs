@@ -158,8 +158,6 @@ public static class Scenes {
 			bumper.AddComponent<WallBumperScript>().index = i;
 		}
 		controller.health = 100;
-		controller.maxSpeed = 100;
-		controller.jumpForce = 1000;
 		controller.distToBatter = 60;
 		controller.constantHealthGain = -0.05f;
 		controller.idleHealthGain = 0.1f;

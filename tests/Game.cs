@@ -18,6 +18,7 @@ public static class Game {
 		MainMenuHandler.menuPart = null;
 		Menu.guiLayer = null;
 		Time.timeScale = 1;
+		foreach (KeyCode key in System.Enum.GetValues(typeof(KeyCode))) Engine.SetKey(key, false);
 		CustomInput.Load();
 		Engine.LoadLevel(scene);
 		Engine.Frame();
