@@ -112,7 +112,7 @@ public static class Scenes {
 	static void Level() {
 		Make("statistics", 0, 0).AddComponent<GameStatistics>();
 		for (int i = 1; i <= 4; i++) {
-			GameObject spawner = Make("playerSpawn" + i, 150 * i - 375, 0);
+			GameObject spawner = Make("playerSpawn" + i, 50 * i - 125, 0);
 			spawner.AddComponent<AudioSource>();
 			spawner.AddComponent<PlayerSpawnScript>().playerNo = i;
 		}

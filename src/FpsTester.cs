@@ -31,7 +31,8 @@ public class FpsTester : MonoBehaviour
         timeleft -= Time.deltaTime;
         // Adds this frame's instant rate scaled by timeScale; at timeScale 0 nothing is added but
         // the frame still counts, dragging the average down.
-        accum += Time.timeScale / Time.deltaTime;
+        if (Time.deltaTime > 0)
+            accum += Time.timeScale / Time.deltaTime;
         ++frames;
 
         if(timeleft <= 0.0)

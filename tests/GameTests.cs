@@ -37,7 +37,7 @@ public class GameTests {
 			Game.Run("wait 1");
 			PlayerController player = Game.Player(2);
 			Assert.NotNull(player);
-			Assert.Equal(-225, player.transform.position.x);
+			Assert.Equal(-75, player.transform.position.x);
 			Assert.Equal(lives, player.infoText.GetComponent<TextMesh>().text);
 		}
 		Assert.Equal(4, GameStatistics.deaths[1]);
@@ -120,5 +120,8 @@ public class GameTests {
 		Assert.True(Shows("Label "));
 		Game.Run("wait 1");
 		Assert.True(Shows("Label Fantastic 50.00 FPS"));
+		// Paused frames add no rate but still count.
+		Game.Run("press Escape", "wait 3", "press Escape", "wait 25");
+		Assert.Matches("Label Fantastic [0-9]+\\.[0-9]{2} FPS$", Engine.controls.Find(c => c.Contains("FPS")));
 	}
 }

@@ -57,7 +57,7 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "arena");
+		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "arena");
 
 		// A folder that exists, as Unity makes it; a test or the host may point it elsewhere.
 		public static string persistentDataPath {
