@@ -118,7 +118,6 @@ namespace UnityEngine {
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
 
