@@ -59,16 +59,15 @@ public static class Program {
 
 	/// <summary>An active object by name, or any live one by "#id".</summary>
 	public static GameObject Find(string name) {
-		foreach (GameObject go in Engine.objects)
-			if (name.StartsWith("#") ? "#" + go.GetHashCode() == name : go.name == name && go.activeInHierarchy) return go;
-		throw new ArgumentException("no object " + name);
+		GameObject found = name.StartsWith("#") ? Engine.objects.Find(go => "#" + go.GetHashCode() == name) : GameObject.Find(name);
+		if (found == null) throw new ArgumentException("no object " + name);
+		return found;
 	}
 
 	public static string Show() {
 		StringBuilder screen = new StringBuilder();
 		screen.AppendFormat(CultureInfo.InvariantCulture, "scene {0}, time {1:F2}\n", Engine.loadedScene, Time.time);
-		foreach (GameObject go in Engine.objects) {
-			if (!go.activeInHierarchy) continue;
+		foreach (GameObject go in Engine.activeObjects()) {
 			screen.Append('#').Append(go.GetHashCode()).Append(' ').Append(go.name).Append(' ').Append(go.transform.position);
 			TextMesh mesh = go.GetComponent<TextMesh>();
 			GUIText guiText = go.GetComponent<GUIText>();

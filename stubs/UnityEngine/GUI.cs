@@ -14,11 +14,14 @@ namespace UnityEngine {
 
 		internal static void BeginFrame() { drawn = new List<string>(); }
 
-		// Lists the control; returns the host's value for it this frame ("" for a click), else null.
+		// Lists the control; returns the host's value for it this frame ("" for a click), and marks
+		// the GUI changed, else null.
 		static string Control(string kind, string shown) {
 			int n = drawn.Count;
 			drawn.Add(n + " " + kind + " " + shown);
-			return n == target ? value ?? string.Empty : null;
+			if (n != target) return null;
+			changed = true;
+			return value ?? string.Empty;
 		}
 
 		public static void Box(Rect position, string text) { Control("Box", text); }
@@ -30,28 +33,24 @@ namespace UnityEngine {
 		public static bool Toggle(Rect position, bool value, string text) {
 			string set = Control("Toggle", value + " " + text);
 			if (set == null) return value;
-			changed = true;
 			return set == string.Empty ? !value : bool.Parse(set);
 		}
 
 		public static string TextField(Rect position, string text) {
 			string set = Control("TextField", text);
 			if (set == null) return text;
-			changed = true;
 			return set;
 		}
 
 		public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) {
 			string set = Control("SelectionGrid", selected + " " + string.Join(" ", texts));
 			if (set == null) return selected;
-			changed = true;
 			return int.Parse(set);
 		}
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) {
 			string set = Control("HorizontalSlider", value.ToString(CultureInfo.InvariantCulture));
 			if (set == null) return value;
-			changed = true;
 			return Mathf.Clamp(float.Parse(set, CultureInfo.InvariantCulture), leftValue, rightValue);
 		}
 	}
