@@ -18,9 +18,9 @@ public class PlayerOptions : GuiLayer {
         for (int i = 0; i < 4; i++)
         {
             GUI.Label(new Rect(widthCenter - 135, heightCenter - 64 + 35*i, 170, 20), "Player " + (i+1) + " name:");
-            // Colons and semicolons are trimmed from the ends because the settings file uses them
-            // as separators; in the middle of a name they are kept.
-            Options.playerNames[i] = GUI.TextField(new Rect(widthCenter + 18, heightCenter - 64 + 35 * i, 120, 20), Options.playerNames[i]).Trim(new char[] { ':', ' ', ';' });
+            // Semicolons are removed because the settings file joins the names with them; colons are
+            // trimmed from the ends. Spaces are kept, so a name of several words can be typed.
+            Options.playerNames[i] = GUI.TextField(new Rect(widthCenter + 18, heightCenter - 64 + 35 * i, 120, 20), Options.playerNames[i]).Replace(";", string.Empty).Trim(new char[] { ':' });
         }
     }
 
