@@ -10,8 +10,8 @@ public class InGameMenu : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Escape steps back one level: it first closes an open options layer, then hides the menu and
-	/// resumes time. Opening the menu pauses the game with timeScale 0.
+	/// Escape steps back one level: it first saves and closes an open options layer, then hides the
+	/// menu and resumes time. Opening the menu pauses the game with timeScale 0.
 	/// </summary>
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
@@ -20,8 +20,10 @@ public class InGameMenu : MonoBehaviour {
 				Time.timeScale = 0;
 			}
             else {
-			    if (guiLayer != null)
+			    if (guiLayer != null) {
+			    	guiLayer.Save();
 			    	guiLayer = null;
+			    }
 			    else {
 			    	isShown = false;
 			    	Time.timeScale = 1;

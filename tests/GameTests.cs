@@ -93,6 +93,13 @@ public class GameTests {
 		Assert.Equal(time + 0.2f, GameStatistics.time, 3);
 		Game.Run("press Escape");
 		Assert.Equal(0, Time.timeScale);
+		try {
+			Click("Audio options");
+			Game.Run("gui 2 0.5", "press Escape");
+			Assert.Contains("volume_audio:0.5\n", System.IO.File.ReadAllText(Application.persistentDataPath + "/settings"));
+		} finally {
+			Options.volumeAudio = AudioListener.volume = 1;
+		}
 		Click("Exit game");
 		Assert.Equal("game_statistics", Engine.loadedScene);
 		Assert.Equal(1, Time.timeScale);
