@@ -50,4 +50,7 @@ public static class Game {
 	public static GameObject Find(string name) { return Program.Find(name); }
 
 	public static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
+
+	/// <summary>The text of a file the game saved in its data folder.</summary>
+	public static string Saved(string file) { return File.ReadAllText(Application.persistentDataPath + "/" + file); }
 }

@@ -96,7 +96,7 @@ public class GameTests {
 		try {
 			Click("Audio options");
 			Game.Run("gui 2 0.5", "press Escape");
-			Assert.Contains("volume_audio:0.5\n", System.IO.File.ReadAllText(Application.persistentDataPath + "/settings"));
+			Assert.Contains("volume_audio:0.5\n", Game.Saved("settings"));
 		} finally {
 			Options.volumeAudio = AudioListener.volume = 1;
 		}

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -10,8 +9,6 @@ public class MenuTests {
 		foreach (string name in items)
 			Assert.Equal(name == item ? new Color(1, 1, 1, 1) : new Color(0.65f, 0.65f, 0.65f, 1), Game.Find(name).GetComponent<TextMesh>().color);
 	}
-
-	static string Saved(string file) { return File.ReadAllText(Application.persistentDataPath + "/" + file); }
 
 	[Fact]
 	public void CreditsShowAndEscapeSlidesBack() {
@@ -90,7 +87,7 @@ public class MenuTests {
 			Game.Run("press DownArrow", "press Return", "wait 45", "press Return", "gui 2 0.25");
 			Assert.Equal(0.25f, AudioListener.volume);
 			Game.Run("press Escape");
-			Assert.Contains("volume_audio:0.25\n", Saved("settings"));
+			Assert.Contains("volume_audio:0.25\n", Game.Saved("settings"));
 			Options.volumeAudio = AudioListener.volume = 1;
 			Options.Load();
 			Assert.Equal(0.25f, Options.volumeAudio);
@@ -111,7 +108,7 @@ public class MenuTests {
 		Assert.Equal(KeyCode.H, CustomInput.GetKeyCode("P1Fire"));
 		Game.Run("press Escape");
 		Assert.Empty(Engine.controls);
-		Assert.Contains("P1Fire:H\n", Saved("controls"));
+		Assert.Contains("P1Fire:H\n", Game.Saved("controls"));
 		CustomInput.Load();
 		Assert.Equal(KeyCode.H, CustomInput.GetKeyCode("P1Fire"));
 		try {
