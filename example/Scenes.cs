@@ -77,25 +77,24 @@ public static class Scenes {
 		return go;
 	}
 
+	// A menu's items from the top down, 2 apart, each with its index; the first is selected.
+	static void Buttons(string[] items, float top) {
+		for (int i = 0; i < items.Length; i++) {
+			GameObject item = Text("button" + items[i], items[i], 0, top - 2 * i);
+			item.AddComponent<MenuMouseHandler>().index = i;
+			if (i > 0) item.GetComponent<TextMesh>().color = new Color(0.65f, 0.65f, 0.65f);
+		}
+	}
+
 	static void MainMenu() {
 		GameObject background = Make("background", 0, 0);
 		background.AddComponent<AudioSource>();
 		background.AddComponent<Menu>();
 		background.AddComponent<Options>();
-		string[] items = { "Play", "Options", "Highscores", "Credits", "Exit" };
-		for (int i = 0; i < items.Length; i++) {
-			GameObject item = Text("button" + items[i], items[i], 0, 4 - 2 * i);
-			item.AddComponent<MenuMouseHandler>().index = i;
-			if (i > 0) item.GetComponent<TextMesh>().color = new Color(0.65f, 0.65f, 0.65f);
-		}
+		Buttons(new[] { "Play", "Options", "Highscores", "Credits", "Exit" }, 4);
 		Text("buttonBack", "Back", 0, -14);
 		// Submenus wait 10 units below their place, and slide up with the back button.
-		string[] options = { "Audio", "Graphics", "Controls", "Player" };
-		for (int i = 0; i < options.Length; i++) {
-			GameObject item = Text("button" + options[i], options[i], 0, 3 - 2 * i - 10);
-			item.AddComponent<MenuMouseHandler>().index = i;
-			if (i > 0) item.GetComponent<TextMesh>().color = new Color(0.65f, 0.65f, 0.65f);
-		}
+		Buttons(new[] { "Audio", "Graphics", "Controls", "Player" }, 3 - 10);
 		Make("guiText", 0.5f, -0.5f).AddComponent<GUIText>();
 
 		GameObject play = Make("playMenuObjects", 0, -10);
