@@ -34,11 +34,11 @@ public class MainMenuHandler : MenuHandler {
 			menuStatus = MenuStatus.ANIMATION_UP;
 		} else if (item.name == "buttonCredits") {
 			menuPart = new CreditsMenuPart();
-            ((CreditsMenuPart)menuPart).show();
+            menuPart.show();
 			menuStatus = MenuStatus.ANIMATION_UP;
 		} else if (item.name == "buttonHighscores") {
             menuPart = new HighscoresMenuPart();
-            ((HighscoresMenuPart)menuPart).show();
+            menuPart.show();
 			menuStatus = MenuStatus.ANIMATION_UP;
 		}
 	}

@@ -223,7 +223,7 @@ public class PlayerController : MonoBehaviour {
 			if (jumpRequested) {
 				// Force decays with each buffered step: with jumpForce 1000 and capacity 10, step
 				// 1 gives 1999, step 10 about 1052.
-				float force = (jumpForce * 2f) / (((float) (jumpBuffer - 1) / (float) jumpBufferCapacity) + 1) -
+				float force = (jumpForce * 2f) / (((float) (jumpBuffer - 1) / jumpBufferCapacity) + 1) -
 					1f;
 				rigidbody2D.AddForce(new Vector2(0, force));
 			}
@@ -283,7 +283,7 @@ public class PlayerController : MonoBehaviour {
 	}
 	
 	public bool canMagPush() {
-		return magPushCharge >= 1? true : false;
+		return magPushCharge >= 1;
 	}
 	
 	/// <summary>
@@ -644,7 +644,7 @@ public class PlayerController : MonoBehaviour {
 		
 		Vector2 velocity = new Vector2(rascalsRelativeX * 1000, 5000);
 		float torque = 3000;
-		float randomTorque = UnityEngine.Random.Range (-torque, torque);
+		float randomTorque = Random.Range (-torque, torque);
 		throwWeapon (velocity, randomTorque);
 	}
 	

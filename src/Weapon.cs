@@ -34,7 +34,7 @@ public abstract class Weapon : PickupItem{
 		return Time.time - lastFireTime >= 1f / rateOfFire;
 	}
 	
-	public override void PickedUpBy (global::PlayerController ctrlr)
+	public override void PickedUpBy (PlayerController ctrlr)
 	{
 		this.pickedUp();
 		// Replacing a held weapon lowers the scene item count, because the old one is no longer
