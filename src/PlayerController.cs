@@ -380,9 +380,7 @@ public class PlayerController : MonoBehaviour {
 		setupSpawnerInvoke();
 	}
     public GameObject createDeathEffect(Vector3 position){
-        GameObject newObject = null;
-        newObject = Instantiate(deathEffectPrefab, position, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
-        return newObject;
+        return Instantiate(deathEffectPrefab, position, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
 	}
 
 	//Setup player spawn timer
@@ -554,9 +552,7 @@ public class PlayerController : MonoBehaviour {
 		if(othPlayer == null) {
 			return -1f;
 		}
-		Vector3 playerVector = this.transform.position;
-		Vector3 closestPlayerVector = othPlayer.position;
-		return Vector3.Distance(playerVector, closestPlayerVector);
+		return Vector3.Distance(this.transform.position, othPlayer.position);
 	}
 	
 	public void KnockGunOut() {
@@ -633,9 +629,7 @@ public class PlayerController : MonoBehaviour {
 	}
 	
 	public GameObject createPushEffect(Vector3 position){
-		GameObject newObject = null;
-		newObject = Instantiate(pushEffectPrefab, position, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
-		return newObject;
+		return Instantiate(pushEffectPrefab, position, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
 	}
 	
 	public void GetGunKnockedOut(float rascalsRelativeX) {

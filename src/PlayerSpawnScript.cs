@@ -68,8 +68,6 @@ public class PlayerSpawnScript : MonoBehaviour {
 	}
 	
 	public GameObject createSpawnEffect(Vector3 position){
-		GameObject newObject = null;
-        newObject = Instantiate(spawnEffectPrefab, position, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
-		return newObject;
+		return Instantiate(spawnEffectPrefab, position, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
 	}
 }
