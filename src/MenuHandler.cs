@@ -38,7 +38,7 @@ public abstract class MenuHandler : Component {
 		}
 		
 		// selectedIndex must be within menuItems; the highlighted item is white and the rest grey.
-		menuItems[selectedIndex].GetComponent<TextMesh>().color = new Color(1, 1, 1, 1);
+		menuItems[selectedIndex].GetComponent<TextMesh>().color = Color.white;
 	}
 	
 	/// <summary>

@@ -82,7 +82,7 @@ public class PlayButtonHandler : MonoBehaviour {
 
     public void OnMouseEnter() {
         Menu.audioSource.Play();
-        GetComponent<TextMesh>().color = new Color(1, 1, 1, 1);
+        GetComponent<TextMesh>().color = Color.white;
     }
 
     public void OnMouseExit() {
