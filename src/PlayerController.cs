@@ -386,7 +386,7 @@ public class PlayerController : MonoBehaviour {
 	//Setup player spawn timer
 	private void setupSpawnerInvoke() {
 		
-		float desiredDoubledDistance = 0;
+		float bestDistance = 0;
 		PlayerSpawnScript bestSpawn = null;
 		
 		// Find the spawn location that maximizes distance from players.
@@ -403,8 +403,8 @@ public class PlayerController : MonoBehaviour {
 				}
 				// With no opponents alive every minDistance stays MaxValue, so the first free
 				// spawner wins.
-				if(minDistance > desiredDoubledDistance) {
-					desiredDoubledDistance = minDistance;
+				if(minDistance > bestDistance) {
+					bestDistance = minDistance;
 					bestSpawn = spawner;
 				}
 			}
@@ -581,33 +581,33 @@ public class PlayerController : MonoBehaviour {
         		return;
 		
 			float otherPlayerDist = distanceToPlayer( otherPlayer.transform );
-			Vector3 reverseMagnitude = otherPlayer.GetComponent<Transform>().localPosition - GetComponent<Transform>().localPosition;
+			Vector3 pushDirection = otherPlayer.GetComponent<Transform>().localPosition - GetComponent<Transform>().localPosition;
 			if(otherPlayerDist <= distToBatter) {
 				
 				// The thrown gun's x force scales with horizontal separation times 1000, so
 				// farther targets lose it harder.
 				otherPlayer.GetGunKnockedOut(pushedPos - rascalPos);
 				
-				Vector2 hitDepth = new Vector2( 0, magPushForceUp);
-				reverseMagnitude.Normalize();
+				Vector2 pushForce = new Vector2( 0, magPushForceUp);
+				pushDirection.Normalize();
 
 				// Only the direction is kept; push strength is always magPushForce sideways plus
 				// magPushForceUp.
-				if(reverseMagnitude.x >= 0)
+				if(pushDirection.x >= 0)
 				{
-					reverseMagnitude.x = magPushForce;
+					pushDirection.x = magPushForce;
 				}
-				if(reverseMagnitude.x < 0)
+				if(pushDirection.x < 0)
 				{
-					reverseMagnitude.x = -magPushForce;
+					pushDirection.x = -magPushForce;
 				}
-				hitDepth.x += reverseMagnitude.x;
+				pushForce.x += pushDirection.x;
 				if (isFacingRight) {
 					Debug.Log ("isFacingRight");
 				}
-				Debug.Log("Push: " + hitDepth + ""); 
+				Debug.Log("Push: " + pushForce); 
 				otherPlayer.ungroundFor(0.5f);
-				otherPlayer.GetComponent<Rigidbody2D>().AddForce(hitDepth, ForceMode2D.Force);
+				otherPlayer.GetComponent<Rigidbody2D>().AddForce(pushForce, ForceMode2D.Force);
 			}
 			
 			GameObject pushEffect = createPushEffect(gameObject.transform.position);
